@@ -1,0 +1,33 @@
+using LANLAREL.Core.Enums;
+using LANLAREL.Core.Models;
+using LANLAREL.DataAccess.Context;
+using LANLAREL.DataAccess.EfCore;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+
+namespace LANLAREL.Api
+{
+    public class StructureMap
+    {
+        private static readonly global::StructureMap.Container _container = new global::StructureMap.Container();
+
+        public static void ConfigureStructureMap()
+        {
+            _container.Configure(config =>
+            {
+                config.Scan(scan =>
+                {
+                    scan.Assembly("LANLAREL.Api");
+                    scan.Assembly("LANLAREL.DataAccess");
+
+                    scan.WithDefaultConventions();
+                });
+            });
+        }
+
+        public static T GetInstance<T>(string key = null)
+        {
+            return _container.GetInstance<T>();
+        }
+    }
+}
