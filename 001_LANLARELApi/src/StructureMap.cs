@@ -1,7 +1,5 @@
 using LANLAREL.Core.Enums;
 using LANLAREL.Core.Models;
-using LANLAREL.DataAccess.Context;
-using LANLAREL.DataAccess.EfCore;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 

@@ -1,7 +1,6 @@
 using LANLAREL.Api.Interfaces;
 using System.Web.Http;
 using LANLAREL.Core.Logic;
-using LANLAREL.DataAccess.Context;
 using LANLAREL.Core.Enums;
 using LANLAREL.Api.Helpers;
 using LANLAREL.Core.Dto;

@@ -1,5 +1,4 @@
 using LANLAREL.Core.Params;
-using LANLAREL.DataAccess.Context;
 
 namespace LANLAREL.Api.Interfaces
 {

@@ -1,6 +1,5 @@
 using LANLAREL.Api.Interfaces;
 using LANLAREL.Core.Params;
-using LANLAREL.DataAccess.Context;
 using LANLAREL.DataAccess.Interfaces;
 
 namespace LANLAREL.Api.Services

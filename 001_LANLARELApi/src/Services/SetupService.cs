@@ -4,7 +4,6 @@ using LANLAREL.Core.Dto;
 using LANLAREL.Core.Logic;
 using LANLAREL.Core.Models;
 using LANLAREL.Core.Params;
-using LANLAREL.DataAccess.Context;
 using LANLAREL.DataAccess.Interfaces;
 using LANLAREL.DataAccess.Model;
 using System;

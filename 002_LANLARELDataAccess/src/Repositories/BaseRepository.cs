@@ -221,12 +221,12 @@ namespace LANLAREL.DataAccess.Repositories
                 {
                     // Convert.ChangeType cannot target a Nullable type, so a stamped date property
                     // has to be declared non-nullable.
-                    prop.SetValue(entity, Convert.ChangeType(Extensions.GetLocalDate(), prop.PropertyType), null);
+                    prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);
                 }
                 prop = entity.GetType().GetProperty("UPDT_DTE");
                 if (prop != null)
                 {
-                    prop.SetValue(entity, Convert.ChangeType(Extensions.GetLocalDate(), prop.PropertyType), null);                    
+                    prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);                    
                 }
                 prop = entity.GetType().GetProperty("INSR_BY");
                 if (prop != null)
@@ -250,7 +250,7 @@ namespace LANLAREL.DataAccess.Repositories
                 var prop = entity.GetType().GetProperty("UPDT_DTE");
                 if (prop != null)
                 {
-                    prop.SetValue(entity, Convert.ChangeType(Extensions.GetLocalDate(), prop.PropertyType), null);
+                    prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);
                 }
                 prop = entity.GetType().GetProperty("UPDT_BY");
                 if (prop != null)
@@ -328,7 +328,7 @@ namespace LANLAREL.DataAccess.Repositories
                     cfg.CreateMap<TModel, TDto>();
                     cfg.ForAllMaps((typeMap, mappingExpr) =>
                     {
-                        PropertyMap[] properties = typeMap.GetPropertyMaps();
+                        PropertyMap[] properties = typeMap.PropertyMaps.ToArray();
 
                         foreach (var item in properties)
                         {
@@ -360,7 +360,7 @@ namespace LANLAREL.DataAccess.Repositories
                 cfg.CreateMap<TModel, TDto>();
                 cfg.ForAllMaps((typeMap, mappingExpr) =>
                 {
-                    PropertyMap[] properties = typeMap.GetPropertyMaps();
+                    PropertyMap[] properties = typeMap.PropertyMaps.ToArray();
                     var unmappedPropertyNames = typeMap.GetUnmappedPropertyNames();
                     foreach (var item in properties)
                     {

@@ -1,0 +1,6 @@
+namespace LANLAREL.DataAccess.DataModel
+{
+    public partial class StockDetail
+    {
+    }
+}

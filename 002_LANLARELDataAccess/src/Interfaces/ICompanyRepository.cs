@@ -1,0 +1,9 @@
+using LANLAREL.Core.Dto;
+using LANLAREL.DataAccess.DataModel;
+
+namespace LANLAREL.DataAccess.Interfaces
+{
+    public interface ICompanyRepository : IBaseRepository<Company, CompanyDto>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace LANLAREL.Core.Enums
+{
+    public enum ExceptionHandlingPolicy
+    {
+        Low,
+        Medium,
+        High,
+        Critical,
+        Security
+    }
+}

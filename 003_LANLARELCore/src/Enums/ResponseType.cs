@@ -1,0 +1,8 @@
+namespace LANLAREL.Core.Enums
+{
+    public enum ResponseType
+    {
+        Success,
+        Error
+    }
+}

@@ -1,0 +1,7 @@
+namespace LANLAREL.Core.Models
+{
+    public class RequestObject<T>
+    {
+        public T Object { get; set; }
+    }
+}
