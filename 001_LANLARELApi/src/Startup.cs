@@ -42,6 +42,8 @@ namespace LANLAREL.Api
 
                 Provider = new OAuthProvider(),
 
+                RefreshTokenProvider = new ApplicationRefreshTokenProvider(),
+
                 AccessTokenExpireTimeSpan = TimeSpan.FromDays(1),
                 AllowInsecureHttp = true,
             };
