@@ -27,7 +27,7 @@ namespace SqlServerStandIn
         protected override DbTransaction DbTransaction { get; set; }
         protected override DbParameterCollection DbParameterCollection => _parameters.Parameters;
 
-        public static StandInCommand From(SqlCommand sqlServer)
+        internal static StandInCommand From(SqlCommand sqlServer)
         {
             var command = new StandInCommand { CommandText = sqlServer.CommandText, CommandType = sqlServer.CommandType };
             var parameters = sqlServer.Parameters.Cast<SqlParameter>().ToArray();
@@ -85,7 +85,7 @@ namespace SqlServerStandIn
             }
         }
 
-        public static string Rewrite(string sql)
+        private static string Rewrite(string sql)
         {
             sql = sql.Replace("[dbo].", "").Replace("@@ROWCOUNT", "changes()").Replace("scope_identity()", "last_insert_rowid()");
             sql = Regex.Replace(sql, @"^INSERT \[", "INSERT INTO [");
