@@ -134,8 +134,7 @@ namespace Microsoft.Owin.Security.OAuth
                 return;
             }
 
-            var now = DateTimeOffset.UtcNow;
-            var ticket = new AuthenticationTicket(identity, new AuthenticationProperties { IssuedUtc = now, ExpiresUtc = now + options.AccessTokenExpireTimeSpan });
+            var ticket = new AuthenticationTicket(identity, new AuthenticationProperties { ExpiresUtc = DateTimeOffset.UtcNow + options.AccessTokenExpireTimeSpan });
             var answer = new Dictionary<string, object>
             {
                 { AccessToken, TicketStore.Protect(AccessToken, ticket) },

@@ -10,7 +10,6 @@ namespace Microsoft.Owin.Security
 {
     public class AuthenticationProperties
     {
-        public DateTimeOffset? IssuedUtc { get; set; }
         public DateTimeOffset? ExpiresUtc { get; set; }
     }
 
@@ -52,7 +51,7 @@ namespace Microsoft.Owin.Security
 
         private static AuthenticationTicket Copy(AuthenticationTicket ticket)
         {
-            return new AuthenticationTicket(ticket.Identity, new AuthenticationProperties { IssuedUtc = ticket.Properties.IssuedUtc, ExpiresUtc = ticket.Properties.ExpiresUtc });
+            return new AuthenticationTicket(ticket.Identity, new AuthenticationProperties { ExpiresUtc = ticket.Properties.ExpiresUtc });
         }
     }
 }
