@@ -4,6 +4,7 @@ using LANLAREL.Core.Enums;
 using LANLAREL.Core.Models;
 using LANLAREL.DataAccess.Model;
 using Microsoft.Owin.Security.OAuth;
+using Newtonsoft.Json;
 using System;
 using System.Linq;
 using System.Security.Claims;
@@ -68,6 +69,9 @@ namespace LANLAREL.Api
                             }
                         }
                         var claims = new ClaimsIdentity(context.Options.AuthenticationType);
+                        // The token carries its user and profile, so each call acts as its own user.
+                        claims.AddClaim(new Claim("profile", ServerContext.ProfileKey));
+                        claims.AddClaim(new Claim(ClaimTypes.UserData, JsonConvert.SerializeObject(ServerContext.User)));
 
                         context.Validated(claims);
                     }

@@ -25,7 +25,7 @@ namespace LANLAREL.Api
 
         public static T GetInstance<T>(string key = null)
         {
-            return _container.GetInstance<T>();
+            return key == null ? _container.GetInstance<T>() : _container.GetInstance<T>(key);
         }
     }
 }

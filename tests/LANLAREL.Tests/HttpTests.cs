@@ -150,10 +150,17 @@ namespace LANLAREL.Tests
             using (var db = new TestDatabase())
             {
                 db.Execute(Seed);
-                var profile = SignedIn("api/setup/userprofile");
+                var ali = (string)Token()["access_token"];
+                // Another user signs in after Ali, on the other profile.
+                string branch = Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "LANLAREL_BRANCH.db");
+                db.Execute($"VACUUM INTO '{branch}'; ATTACH '{branch}' AS branch; UPDATE branch.Organization SET head1 = 'Branch'; UPDATE branch.User SET group_id = 1 WHERE user_id = 2; DETACH branch;");
+                Token("grant_type=password&username=nor&password=x&profile=LANLAREL_BRANCH");
+
+                var profile = Answer(Post("api/setup/userprofile", token: ali));
                 Assert.Equal("Ali", (string)profile["user_name"]);
                 Assert.Equal("Admin", (string)profile["UserGroup"]["group_name"]);
                 Assert.Equal("Lanlarel Distributors", (string)profile["dist_name"]);
+                Assert.Null(profile["user_password"]);
             }
         }
 
@@ -166,6 +173,8 @@ namespace LANLAREL.Tests
                 Assert.Equal(new[] { "Ali", "Emp", "Nor" }, SignedIn("api/setup/readusers", "{\"Object\":{}}")["ResultSet"].Select(u => (string)u["user_name"]));
                 var users = SignedIn("api/setup/readusers", "{\"Object\":{\"user_id\":3}}")["ResultSet"];
                 Assert.Equal("Empty", (string)users.Single()["UserGroup"]["group_name"]);
+                Assert.Equal("Ali", (string)SignedIn("api/setup/readusers", "{\"Object\":{\"user_password\":\"secret\"}}")["ResultSet"].Single()["user_name"]);
+                Assert.Null(users.Single()["user_password"]);
             }
         }
 
@@ -244,10 +253,11 @@ namespace LANLAREL.Tests
                 db.Execute(Seed);
                 string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "errors.log");
                 File.Delete(log);
-                SignedIn("api/setup/userprofile");
+                SignedIn("api/setup/readusers");
+                Assert.Contains("|Low|ali|APPSR||System.NullReferenceException", File.ReadAllText(log));
                 var response = TokenResponse("grant_type=password&username=ali&password=secret");
                 Assert.StartsWith("Error while building type", (string)JObject.Parse(response.Content.ReadAsStringAsync().Result)["error_description"]);
-                Assert.Contains("|Security|ali|APPSR||StructureMap.Building.StructureMapBuildException", File.ReadAllLines(log).Single(line => line.Contains("|Security|")));
+                Assert.Contains("|Security||APPSR||StructureMap.Building.StructureMapBuildException", File.ReadAllLines(log).Single(line => line.Contains("|Security|")));
             }
         }
     }

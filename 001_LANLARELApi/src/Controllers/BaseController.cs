@@ -1,5 +1,7 @@
 using LANLAREL.DataAccess.Model;
 using Newtonsoft.Json;
+using System.Security.Claims;
+using System.Threading;
 using System.Web.Http;
 
 namespace LANLAREL.Api.Controllers
@@ -8,6 +10,12 @@ namespace LANLAREL.Api.Controllers
     {
         public BaseController()
         {
+            var identity = Thread.CurrentPrincipal?.Identity as ClaimsIdentity;
+            if (identity?.FindFirst(ClaimTypes.UserData) != null)
+            {
+                ServerContext.ProfileKey = identity.FindFirst("profile").Value;
+                ServerContext.User = JsonConvert.DeserializeObject<Core.Dto.UserProfileDto>(identity.FindFirst(ClaimTypes.UserData).Value);
+            }
             Core.Models.UserContext.User = ServerContext.User;
         }
 

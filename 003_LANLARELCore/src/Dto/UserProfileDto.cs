@@ -9,6 +9,10 @@ namespace LANLAREL.Core.Dto
         public string user_name { get; set; }
         public string user_account_name { get; set; }
         public string user_password { get; set; }
+        /// <summary>
+        /// Json.NET's convention: the password is read from requests but never written to a response.
+        /// </summary>
+        public bool ShouldSerializeuser_password() { return false; }
         public UserRoleDto UserGroup { get; set; }
         /// <summary>
         /// Filled by userprofile from the organisation row; no table column carries it.

@@ -1,12 +1,15 @@
 using LANLAREL.Core.Dto;
+using System.Threading;
 
 namespace LANLAREL.Core.Models
 {
     /// <summary>
-    /// The signed-in user as the request handling sees it.
+    /// The signed-in user of the request being handled.
     /// </summary>
     public static class UserContext
     {
-        public static UserProfileDto User { get; set; }
+        private static readonly AsyncLocal<UserProfileDto> _user = new AsyncLocal<UserProfileDto>();
+
+        public static UserProfileDto User { get { return _user.Value; } set { _user.Value = value; } }
     }
 }
