@@ -9,6 +9,7 @@ using LANLAREL.DataAccess.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace LANLAREL.Tests
@@ -73,7 +74,7 @@ namespace LANLAREL.Tests
         {
             using (var db = new TestDatabase())
             {
-                db.Execute("INSERT INTO Company VALUES (1, 'Beta', 0), (2, 'Alpha', 0), (3, 'Gone', 1), (4, 'Delta', 0);" +
+                db.Execute("INSERT INTO Company (comp_id, comp_name, del) VALUES (1, 'Beta', 0), (2, 'Alpha', 0), (3, 'Gone', 1), (4, 'Delta', 0);" +
                     "INSERT INTO tblCompGroup VALUES (10, 1, 'g10'), (11, 1, 'g11'), (20, 2, 'g20'), (30, 3, 'g30');");
 
                 ServerContext.User = new UserProfileDto { UserGroup = new UserRoleDto { dag = "" } };
@@ -92,7 +93,7 @@ namespace LANLAREL.Tests
         {
             using (var db = new TestDatabase())
             {
-                db.Execute("INSERT INTO Company VALUES (1, 'Beta', 0), (2, 'Other', 0);" +
+                db.Execute("INSERT INTO Company (comp_id, comp_name, del) VALUES (1, 'Beta', 0), (2, 'Other', 0);" +
                     "INSERT INTO tblCompGroup VALUES (10, 1, 'Tabs'), (11, 1, 'Syrups'), (20, 2, 'Else');" +
                     "INSERT INTO Product VALUES (1, 'P1', 'Panadol', 1, 10, 12.50), (2, 'P2', 'Cough', 1, 11, 3), (3, 'P3', 'Else', 2, 20, 1);" +
                     // Before the period: 100 in, 10 sold; then the period.
@@ -142,15 +143,20 @@ namespace LANLAREL.Tests
         {
             using (var db = new TestDatabase())
             {
+                ServerContext.User = new UserProfileDto { user_account_name = "ali" };
                 var companies = Get<ICompanyRepository>();
                 var inserted = companies.Insert(new CompanyDto { comp_name = "New" });
                 Assert.True(inserted.comp_id > 0);
                 Assert.Equal("New", db.Scalar($"SELECT comp_name FROM Company WHERE comp_id = {inserted.comp_id}"));
+                // The audit columns are stamped with the signed-in user and the time.
+                Assert.Equal("ali|ali|1", db.Scalar("SELECT insr_by || '|' || updt_by || '|' || (insr_date > '2025') FROM Company"));
 
                 var company = companies.All.Where(c => c.comp_id == inserted.comp_id).ToList().Single();
                 company.comp_name = "Renamed";
+                ServerContext.User = new UserProfileDto { user_account_name = "bea" };
                 companies.Update(company);
                 Assert.Equal("Renamed", db.Scalar($"SELECT comp_name FROM Company WHERE comp_id = {company.comp_id}"));
+                Assert.Equal("ali|bea", db.Scalar("SELECT insr_by || '|' || updt_by FROM Company"));
 
                 companies.Update(company, new CompanyDto { comp_id = company.comp_id, comp_name = "Copied", del = true });
                 Assert.Equal(true, db.Scalar("SELECT del FROM Company WHERE comp_name = 'Copied'"));
@@ -167,6 +173,14 @@ namespace LANLAREL.Tests
 
                 Assert.Equal(new[] { "Listed" }, companies.ReadIncluding(c => c.tblCompGroups).Select(c => c.comp_name).ToList());
                 Assert.Equal("Listed", companies.Connection.Database.SqlQuery<string>("SELECT comp_name FROM Company").Single());
+
+                // Repositories of other types map on many threads at once.
+                db.Execute("INSERT INTO UserGroup VALUES (1, 'Admin', 'all', NULL); INSERT INTO User VALUES (1, 'Zed', 'zed', 'pw', 1);");
+                Parallel.For(0, 100, i =>
+                {
+                    if (i % 2 == 0) Assert.Equal("Admin", Get<IUserRepository>().ReadIncluding(u => u.UserGroup).ToList().Single().UserGroup.group_name);
+                    else Assert.Equal("Listed", Get<ICompanyRepository>().Read.ToList().Single().comp_name);
+                });
             }
         }
     }

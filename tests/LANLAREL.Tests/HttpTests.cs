@@ -45,7 +45,7 @@ namespace LANLAREL.Tests
             "INSERT INTO UserGroup VALUES (1, 'Admin', 'setup,report', NULL), (2, 'Empty', '', NULL);" +
             "INSERT INTO User VALUES (1, 'Ali', 'ali', 'secret', 1), (2, 'Nor', 'nor', 'x', NULL), (3, 'Emp', 'emp', 'x', 2);" +
             "INSERT INTO Organization VALUES ('Lanlarel Distributors');" +
-            "INSERT INTO Company VALUES (1, 'Beta', 0), (2, 'Alpha', 0), (3, 'Gone', 1); INSERT INTO tblCompGroup VALUES (10, 1, 'Tabs');" +
+            "INSERT INTO Company (comp_id, comp_name, del) VALUES (1, 'Beta', 0), (2, 'Alpha', 0), (3, 'Gone', 1); INSERT INTO tblCompGroup VALUES (10, 1, 'Tabs');" +
             "INSERT INTO Product VALUES (1, 'P1', 'Panadol', 1, 10, 2);" +
             "INSERT INTO PurchaseLine VALUES (1, '2024-01-05 00:00:00'); INSERT INTO PurchaseDetail VALUES (1, 1, 1, 100, 0);" +
             "INSERT INTO InvoiceLine VALUES (1, '2024-02-10 00:00:00'); INSERT INTO InvoiceDetail VALUES (1, 1, 1, 30, 0, 0, 0);";

@@ -20,7 +20,11 @@ CREATE TABLE User (
 CREATE TABLE Company (
     comp_id INTEGER PRIMARY KEY,
     comp_name nvarchar(100) NOT NULL,
-    del bit NOT NULL DEFAULT 0
+    del bit NOT NULL DEFAULT 0,
+    insr_by nvarchar(50) NULL,
+    insr_date datetime NOT NULL DEFAULT CURRENT_TIMESTAMP,
+    updt_by nvarchar(50) NULL,
+    updt_date datetime NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
 CREATE TABLE tblCompGroup (

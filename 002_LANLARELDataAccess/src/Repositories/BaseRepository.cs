@@ -216,26 +216,26 @@ namespace LANLAREL.DataAccess.Repositories
 
                 // Stamping happens only when the entity has a property with this exact name.
                 // GetProperty matches names case-sensitively.
-                var prop = entity.GetType().GetProperty("INSR_DTE");
+                var prop = entity.GetType().GetProperty("insr_date");
                 if (prop != null)
                 {
                     // Convert.ChangeType cannot target a Nullable type, so a stamped date property
                     // has to be declared non-nullable.
                     prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);
                 }
-                prop = entity.GetType().GetProperty("UPDT_DTE");
+                prop = entity.GetType().GetProperty("updt_date");
                 if (prop != null)
                 {
                     prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);                    
                 }
-                prop = entity.GetType().GetProperty("INSR_BY");
+                prop = entity.GetType().GetProperty("insr_by");
                 if (prop != null)
                 {
                     // ServerContext.User must be set before any insert, or this throws
                     // NullReferenceException.
                     prop.SetValue(entity, Convert.ChangeType(ServerContext.User.user_account_name, prop.PropertyType), null);                    
                 }
-                prop = entity.GetType().GetProperty("UPDT_BY");
+                prop = entity.GetType().GetProperty("updt_by");
                 if (prop != null)
                 {
                     prop.SetValue(entity, Convert.ChangeType(ServerContext.User.user_account_name, prop.PropertyType), null);                    
@@ -247,12 +247,12 @@ namespace LANLAREL.DataAccess.Repositories
             {
                 // Modified entities get only the update stamps. Their insert stamps stay as they
                 // were.
-                var prop = entity.GetType().GetProperty("UPDT_DTE");
+                var prop = entity.GetType().GetProperty("updt_date");
                 if (prop != null)
                 {
                     prop.SetValue(entity, Convert.ChangeType(Core.Logic.Extensions.GetLocalDate(), prop.PropertyType), null);
                 }
-                prop = entity.GetType().GetProperty("UPDT_BY");
+                prop = entity.GetType().GetProperty("updt_by");
                 if (prop != null)
                 {
                     prop.SetValue(entity, Convert.ChangeType(ServerContext.User.user_account_name, prop.PropertyType), null);
@@ -269,11 +269,9 @@ namespace LANLAREL.DataAccess.Repositories
 
         private TDest MapObject<TSource, TDest>(object obj)
         {
-            // Mapper is static and process-wide. Every call resets it and configures only this
-            // type pair, so another repository mapping at the same time replaces this
-            // configuration.
-            Mapper.Reset();
-            AutoMapper.Mapper.Initialize(cfg =>
+            // Every call builds its own configuration for only this type pair, so repositories
+            // mapping at the same time do not share one.
+            var config = new MapperConfiguration(cfg =>
             {
                 // Inline maps are not validated, so unmatched destination members do not stop the
                 // map.
@@ -281,7 +279,7 @@ namespace LANLAREL.DataAccess.Repositories
                 cfg.CreateMap<TSource, TDest>();
             });
 
-            return AutoMapper.Mapper.Map<TDest>(obj);                       
+            return config.CreateMapper().Map<TDest>(obj);                       
         }
         
         #endregion
@@ -322,8 +320,7 @@ namespace LANLAREL.DataAccess.Repositories
             { 
                 // The mapping is rebuilt on every read. Source properties of types not in the
                 // allowed list are ignored, so ProjectTo does not pull navigation properties.
-                Mapper.Reset();
-                Mapper.Initialize(cfg =>
+                var config = new MapperConfiguration(cfg =>
                 {
                     cfg.CreateMap<TModel, TDto>();
                     cfg.ForAllMaps((typeMap, mappingExpr) =>
@@ -342,7 +339,7 @@ namespace LANLAREL.DataAccess.Repositories
                 });
                 // AsNoTracking means the returned rows are detached. Changes to them are not saved
                 // unless they go through an Update overload.
-                return _context.Set<TModel>().AsNoTracking().ProjectTo<TDto>();
+                return _context.Set<TModel>().AsNoTracking().ProjectTo<TDto>(config);
             }
         }
         /// <summary>
@@ -352,8 +349,7 @@ namespace LANLAREL.DataAccess.Repositories
         /// </summary>
         public IQueryable<TDto> ReadIncluding(params Expression<Func<TModel, object>>[] includeProperties)
         {
-            Mapper.Reset();
-            Mapper.Initialize(cfg =>
+            var config = new MapperConfiguration(cfg =>
             {
                 // Properties with a public or hide-by-sig getter are mapped.
                 cfg.ShouldMapProperty = p => p.GetMethod.IsPublic || p.GetMethod.IsHideBySig;
@@ -390,7 +386,7 @@ namespace LANLAREL.DataAccess.Repositories
                     }
                 });
             });
-            return _context.Set<TModel>().AsNoTracking().ProjectTo<TDto>();
+            return _context.Set<TModel>().AsNoTracking().ProjectTo<TDto>(config);
         }
 
         /// <summary>
