@@ -23,13 +23,13 @@ namespace LANLAREL.DataAccess.Repositories
             // result.
             spDto.ResultSet.Clear();
             // The connection comes from a new context and is disposed when the block ends.
-            using (var cmd = Connection.Database.Connection)
+            using (var connection = Connection.Database.Connection)
             {
-                if (cmd.State != ConnectionState.Open)
+                if (connection.State != ConnectionState.Open)
                 {
-                    cmd.Open();
+                    connection.Open();
                 }
-                using (var command = cmd.CreateCommand())
+                using (var command = connection.CreateCommand())
                 {
                     command.CommandText = spDto.SpName;
                     command.CommandType = CommandType.StoredProcedure;
@@ -48,7 +48,7 @@ namespace LANLAREL.DataAccess.Repositories
                         spDto.ResultSet.Load(dr, LoadOption.OverwriteChanges);
                     }
                 }
-                cmd.Close();
+                connection.Close();
             }
         }
 
