@@ -45,7 +45,7 @@ namespace LANLAREL.Api
 
                 var result = setupService.GetAllUsers(reqtObj);
 
-                if (result != null && result.ResponseType == Core.Enums.ResponseType.Success && result != null)
+                if (result != null && result.ResponseType == Core.Enums.ResponseType.Success)
                 {
                     if (result.ResultSet?.Count() > 0)
                     {
